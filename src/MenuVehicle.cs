@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class MenuVehicle
+{
+    public GameObject vehicle;
+}

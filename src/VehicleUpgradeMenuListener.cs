@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class VehicleUpgradeMenuListener : MonoBehaviour
+{
+    public static int CoinsNeeded;
+}

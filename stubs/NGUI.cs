@@ -1,0 +1,12 @@
+// Stand-in for NGUI, which can't be had here: the widgets hold what NGUI would draw.
+using UnityEngine;
+
+public class UILabel : MonoBehaviour
+{
+    public string text;
+}
+
+public class UISprite : MonoBehaviour
+{
+    public float fillAmount;
+}
