@@ -6,7 +6,6 @@ public class GameManager : SingeltonBase<GameManager>
     public enum SoundState { BUTTONCLICKSOUND }
 
     public GameState currentState;
-    // One a SoundState, in its order.
     public AudioSource[] sounds;
 
     protected override void Awake()

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class MenuManager : SingeltonBase<MenuManager>
 {
-    // In the order the player goes through them.
     public GameObject[] menus;
     public int currentMenu;
 

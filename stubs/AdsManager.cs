@@ -1,10 +1,7 @@
-// Stand-in for the ad network: there is none here, so no rewarded video is ever shown or rewarded.
+// Stand-in for the ad network, not reachable here: no video, no reward.
 using UnityEngine;
 
 public class AdsManager : SingeltonBase<AdsManager>
 {
-    public void ShowRewardedVideo()
-    {
-        Debug.Log("No rewarded video available");
-    }
+    public void ShowRewardedVideo() => Debug.Log("No rewarded video available");
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI, which can't be had here: the widgets hold what NGUI would draw.
+// Stand-in for NGUI: the widgets hold what NGUI would draw.
 using UnityEngine;
 
 public class UILabel : MonoBehaviour

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which can't be had here: only what the scripts, the start and the tests call.
+// Stand-in for the Unity engine: only what the scripts, the start and the tests call.
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -28,12 +28,7 @@ public class HeaderAttribute : System.Attribute
 
 public class WaitForEndOfFrame { }
 
-public class Object
-{
-    public string name;
-}
-
-public class Component : Object
+public class Component
 {
     public GameObject gameObject;
     public Transform transform => gameObject.transform;
@@ -42,8 +37,7 @@ public class Component : Object
 public class Transform
 {
     public Vector3 position;
-    public Quaternion rotation = new Quaternion(0, 0, 0, 1);
-    // No parents here, so the local position is the position.
+    public Quaternion rotation = new(0, 0, 0, 1);
     public Vector3 localPosition { get => position; set => position = value; }
 }
 
@@ -51,19 +45,16 @@ public class Collider : Component { }
 
 public class MonoBehaviour : Component
 {
-    // There are no frames, so a routine runs through at once.
-    public void StartCoroutine(IEnumerator routine)
-    {
-        while (routine.MoveNext()) { }
-    }
+    public void StartCoroutine(IEnumerator routine) { while (routine.MoveNext()) { } }
 }
 
-public class GameObject : Object
+public class GameObject
 {
+    public string name;
     public string tag;
     public bool activeSelf = true;
-    public Transform transform = new Transform();
-    List<Component> components = new List<Component>();
+    public Transform transform = new();
+    List<Component> components = new();
 
     public GameObject(string name) => this.name = name;
     public bool CompareTag(string tag) => this.tag == tag;
@@ -72,20 +63,14 @@ public class GameObject : Object
     public T AddComponent<T>() where T : Component, new()
     {
         T component = new T { gameObject = this };
+        Send(component, "Awake", null);
         components.Add(component);
-        Call(component, "Awake", null);
         return component;
     }
 
-    public void SendMessage(string methodName, object value = null)
-    {
-        foreach (Component component in components)
-        {
-            Call(component, methodName, value);
-        }
-    }
+    public void SendMessage(string methodName, object value = null) => components.ForEach(component => Send(component, methodName, value));
 
-    static void Call(Component component, string methodName, object value)
+    static void Send(Component component, string methodName, object value)
     {
         MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
@@ -102,18 +87,14 @@ public class AudioSource : Component
     public void Play() => Debug.Log("Sound played: " + gameObject.name);
 }
 
-// Kept in PlayerPrefs.txt in the working folder, one key=value a line.
 public static class PlayerPrefs
 {
     const string FileName = "PlayerPrefs.txt";
-    static Dictionary<string, int> values;
+    static Dictionary<string, int> values = (File.Exists(FileName) ? File.ReadAllLines(FileName) : new string[0])
+        .Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]));
 
-    static Dictionary<string, int> Values => values ??= File.Exists(FileName)
-        ? File.ReadAllLines(FileName).Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => int.Parse(pair[1]))
-        : new Dictionary<string, int>();
-
-    public static int GetInt(string key, int defaultValue) => Values.TryGetValue(key, out int value) ? value : defaultValue;
-    public static void SetInt(string key, int value) => Values[key] = value;
-    public static void Save() => File.WriteAllLines(FileName, Values.Select(pair => pair.Key + "=" + pair.Value));
-    public static void DeleteAll() => Values.Clear();
+    public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out int value) ? value : defaultValue;
+    public static void SetInt(string key, int value) => values[key] = value;
+    public static void Save() => File.WriteAllLines(FileName, values.Select(pair => pair.Key + "=" + pair.Value));
+    public static void DeleteAll() => values.Clear();
 }

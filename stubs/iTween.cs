@@ -1,4 +1,4 @@
-// Stand-in for iTween, which can't be had here: there are no frames, so a move ends at once.
+// Stand-in for iTween: with no frames, a move ends at once.
 using System.Collections;
 using UnityEngine;
 
@@ -8,11 +8,8 @@ public class iTween
 
     public static Hashtable Hash(params object[] args)
     {
-        Hashtable hash = new Hashtable();
-        for (int i = 0; i < args.Length; i += 2)
-        {
-            hash[args[i]] = args[i + 1];
-        }
+        Hashtable hash = new();
+        for (int i = 0; i < args.Length; i += 2) hash[args[i]] = args[i + 1];
         return hash;
     }
 
