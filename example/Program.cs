@@ -14,6 +14,8 @@ public static class Program
         managers.AddComponent<AdsManager>();
         MenuManager menus = managers.AddComponent<MenuManager>();
         menus.menus = new[] { "MainMenu", "VehicleSelectionMenu", "LevelSelectionMenu" }.Select(name => new GameObject(name)).ToArray();
+        menus.menus[0].SetActive(false);
+        menus.menus[2].SetActive(false);
         menus.currentMenu = 1;
         VehicleMenuManager garage = menus.menus[1].AddComponent<VehicleMenuManager>();
         garage.coinsLabel = Make<UILabel>();
