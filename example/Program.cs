@@ -49,8 +49,8 @@ public static class Program
     public static string ShowFrame(VehicleMenuManager garage)
     {
         garage.gameObject.SendMessage("Update");
-        MenuManager menus = SingeltonBase<MenuManager>.Instance;
-        GameState state = SingeltonBase<GameManager>.Instance.currentState;
+        MenuManager menus = MenuManager.Instance;
+        GameState state = GameManager.Instance.currentState;
         return $"coins {garage.coinsLabel.text}, {garage.carlabel.text} {garage.engineBar.fillAmount:0.##} {garage.steerBar.fillAmount:0.##} {garage.accelBar.fillAmount:0.##}, "
             + (garage.lockedPanel.activeSelf ? "locked at " + garage.priceLabel.text : "unlocked")
             + $", shown {garage.vehicles.FirstOrDefault(car => car.vehicle.activeSelf)?.vehicle.name}"
@@ -62,7 +62,7 @@ public static class Program
     public static void Main()
     {
         VehicleMenuManager garage = BuildGarage();
-        GameManager game = SingeltonBase<GameManager>.Instance;
+        GameManager game = GameManager.Instance;
         string[] commands = { "next", "previous", "play", "buy", "back", "shop", "freecoins" };
         Action[] buttons = { garage.NextVehicle, garage.PreviousVehicle, garage.Play, garage.BuyVehicle, garage.Back, garage.Shop, garage.FreeCoins };
         string line;

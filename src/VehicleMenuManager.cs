@@ -48,8 +48,8 @@ public class VehicleMenuManager : MonoBehaviour
         // For a locked vehicle the play button becomes a purchase attempt.
         if (UserPrefs.vehicleUnlockArray[UserPrefs.currentVehicle-1] == true)
         {
-            SingeltonBase<GAManager>.Instance.LogDesignEvent("VehicleSelectionMenu:Vehicle" + UserPrefs.currentVehicle+ "Selected");            
-            SingeltonBase<MenuManager>.Instance.SwitchNextMenu();
+            GAManager.Instance.LogDesignEvent("VehicleSelectionMenu:Vehicle" + UserPrefs.currentVehicle+ "Selected");            
+            MenuManager.Instance.SwitchNextMenu();
         }
         else
         {
@@ -59,18 +59,18 @@ public class VehicleMenuManager : MonoBehaviour
 
     public void Back()
     {
-        SingeltonBase<MenuManager>.Instance.SwitchPreviousMenu();
+        MenuManager.Instance.SwitchPreviousMenu();
     }
 
     public void Shop()
     {
-        SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.STORE);
+        GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.STORE);
     }
 
     public void FreeCoins()
     {
-        SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.FREECOINS);        
-        SingeltonBase<AdsManager>.Instance.ShowRewardedVideo();
+        GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.FREECOINS);        
+        AdsManager.Instance.ShowRewardedVideo();
     }
 
     public void NextVehicle()
@@ -181,22 +181,22 @@ public class VehicleMenuManager : MonoBehaviour
             // With enough coins this only asks for confirmation. The deduction happens in
             // VehiclePurchaseSuccessfull.
             Constants.POPUP_MESSAGE = "Do you want to unlock \n this car for $ " + priceTag + "?";
-            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.VEHICLEUNLOCK);
+            GameManager.Instance.ChangeState(GameManager.GameState.VEHICLEUNLOCK);
         }
         else//buy coins
         {
             // Shortfall shown on the out-of-coins screen. A price of 500 with 320 coins gives 180.
             VehicleUpgradeMenuListener.CoinsNeeded = priceTag - UserPrefs.totalCoins;            
-            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.OUTOFCOINS);
+            GameManager.Instance.ChangeState(GameManager.GameState.OUTOFCOINS);
         }
     }
 
     public void VehiclePurchaseSuccessfull()
     {
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("VehicleSelectionMenu:Vehicle" + UserPrefs.currentVehicle + "Unlocked");        
+        GAManager.Instance.LogDesignEvent("VehicleSelectionMenu:Vehicle" + UserPrefs.currentVehicle + "Unlocked");        
         //Reduce the amount of coins
         int priceTag = stats[UserPrefs.currentVehicle-1].price;
-        SingeltonBase<GameManager>.Instance.SubtractCoins(priceTag);                
+        GameManager.Instance.SubtractCoins(priceTag);                
         // Unlock is set before Save so the purchase persists. The refresh then swaps the locked
         // panel for the unlocked one.
         UserPrefs.vehicleUnlockArray[UserPrefs.currentVehicle - 1] = true;
