@@ -77,7 +77,7 @@ public class VehicleMenuManager : MonoBehaviour
     {
         vehicles[currentVehicleIndex].vehicle.SetActive(false);
         // Wraps from the last vehicle back to the first.
-        currentVehicleIndex = currentVehicleIndex == vehicles.Length - 1 ? currentVehicleIndex = 0 : currentVehicleIndex + 1;
+        currentVehicleIndex = currentVehicleIndex == vehicles.Length - 1 ? 0 : currentVehicleIndex + 1;
         UserPrefs.currentVehicle = (1 + currentVehicleIndex);
         vehicles[currentVehicleIndex].vehicle.SetActive(true);
         // An x of -1.81 when unlocked and 0 when locked matches what SetVehicleUpgradesStatus
@@ -102,7 +102,7 @@ public class VehicleMenuManager : MonoBehaviour
     {
         vehicles[currentVehicleIndex].vehicle.SetActive(false);
         // Wraps from the first vehicle to the last.
-        currentVehicleIndex = currentVehicleIndex == 0 ? currentVehicleIndex = vehicles.Length - 1 : currentVehicleIndex - 1;
+        currentVehicleIndex = currentVehicleIndex == 0 ? vehicles.Length - 1 : currentVehicleIndex - 1;
         UserPrefs.currentVehicle = (1 + currentVehicleIndex);
         vehicles[currentVehicleIndex].vehicle.SetActive(true);
         if (UserPrefs.vehicleUnlockArray[UserPrefs.currentVehicle - 1] == true)
